@@ -7,7 +7,7 @@ namespace com.refractored.monodroidtoolkit
 	{
 		static Resource()
 		{
-			global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 		}
 
 		public class Attribute
@@ -78,7 +78,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Attribute()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Attribute()
@@ -184,7 +184,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Color()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Color()
@@ -200,7 +200,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Dimension()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Dimension()
@@ -228,7 +228,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Drawable()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Drawable()
@@ -286,7 +286,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Id()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Id()
@@ -305,7 +305,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Integer()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Integer()
@@ -330,7 +330,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Style()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Style()
@@ -490,7 +490,7 @@ namespace com.refractored.monodroidtoolkit
 			
 			static Styleable()
 			{
-				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+				global::com.refractored.monodroidtoolkit.ResourceIdManager.UpdateIdValues();
 			}
 			
 			private Styleable()
