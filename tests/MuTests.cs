@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using Micro.Mu;
 using Micro.Mu.Helpers;
@@ -66,6 +67,20 @@ namespace Tests
 				new FileItem { FileName = "scan.pdf", Status = FileStatus.Failed });
 
 			Assert.Equal(new[] { "report final Completed retry:False", "scan Failed retry:True" }, await Rows(page));
+
+			// Loaded from the main thread, the bound list changes there, not on a worker.
+			var viewModel = (MainViewModel)page.BindingContext;
+			var mainThread = new ConcurrentExclusiveSchedulerPair().ExclusiveScheduler;
+			var changedOnMainThread = new List<bool>();
+			viewModel.Items.CollectionChanged += (sender, e) => changedOnMainThread.Add(TaskScheduler.Current == mainThread);
+			await Task.Factory.StartNew(() => viewModel.ExecuteLoadFileItemCommand(), CancellationToken.None, TaskCreationOptions.None, mainThread).Unwrap();
+			Assert.Equal(new[] { true }, changedOnMainThread);
+
+			// A saved list that can't be read fails the load and leaves it free to run again.
+			Settings.FileList = "null";
+			await Assert.ThrowsAsync<ArgumentNullException>(viewModel.ExecuteLoadFileItemCommand);
+			Assert.True(viewModel.CanExcecuteLoadFileItemCommand());
+
 			Assert.Empty(await Rows(Start()));
 		}
 
@@ -207,7 +222,7 @@ namespace Tests
 			await server.StartAsync();
 			try
 			{
-				HttpClient.DefaultProxy = new WebProxy(server.Urls.Single());
+				HttpClient.DefaultProxy = new WebProxy("127.0.0.1", new Uri(server.Urls.Single()).Port);
 				var viewModel = (MainViewModel)Start().BindingContext;
 
 				Assert.Equal("my report.xlsx", await viewModel.ConvertFile("my report.pdf", "xlsx"));

@@ -6,7 +6,7 @@ namespace Micro.Mu
 
 		public class ServiceUrl
         {
-			public const string ApiBaseUrl = "http://www.convert-api.example";
+			public const string ApiBaseUrl = "https://www.convert-api.example";
 			/// <summary>
 			/// The six placeholders are filled in this order: platform, device id, model, version,
 			/// app name, app version.

@@ -16,8 +16,8 @@ namespace Micro.Mu.ViewModels
 	{
 		public ObservableRangeCollection<FileItemModel> Items { get; } = new ObservableRangeCollection<FileItemModel>();
 
-		private readonly ICommand _loadFileItemCommand;
-		public ICommand LoadFileItemCommand => _loadFileItemCommand ?? (new Command(async () => await ExecuteLoadFileItemCommand(), CanExcecuteLoadFileItemCommand));
+		private ICommand _loadFileItemCommand;
+		public ICommand LoadFileItemCommand => _loadFileItemCommand ?? (_loadFileItemCommand = new Command(async () => await ExecuteLoadFileItemCommand(), CanExcecuteLoadFileItemCommand));
 
 		/// <summary>
 		/// The command is enabled only while the view model is not busy.
@@ -30,27 +30,35 @@ namespace Micro.Mu.ViewModels
 		public async Task ExecuteLoadFileItemCommand()
 		{
 			IsBusy = true;
-			// Deserialization and mapping run off the calling thread.
-			await Task.Run(() =>
+			try
 			{
-				// Settings.FileList must hold a JSON array of FileItem. A null result would make
-				// Select throw.
-				var fileList = JsonConvert.DeserializeObject<List<FileItem>>(Settings.FileList);
-
-				Items.ReplaceRange(fileList.Select(p => new FileItemModel
+				// Deserialization and mapping run off the calling thread; Items, which the list view
+				// is bound to, changes back on it.
+				var items = await Task.Run(() =>
 				{
-					Id = p.Id,
-					FileName = Path.GetFileNameWithoutExtension(p.OutputFileName ?? p.FileName),
-					FilePath = p.OutputFilePath,
-					Icon = p.GetOutputIcon(),
-					ProgressStatus = p.GetProgressStatus(),
-					ProgressStatusColor = p.GetProgressStatusColor(),
-					StatusIcon = p.GetStatusIcon(),
-					StatusColor = p.GetStatusColor(),
-					RetryEnabled = p.GetRetryEnabled()
-				}));
-			});
-			IsBusy = false;
+					// Settings.FileList must hold a JSON array of FileItem. A null result would make
+					// Select throw.
+					var fileList = JsonConvert.DeserializeObject<List<FileItem>>(Settings.FileList);
+
+					return fileList.Select(p => new FileItemModel
+					{
+						Id = p.Id,
+						FileName = Path.GetFileNameWithoutExtension(p.OutputFileName ?? p.FileName),
+						FilePath = p.OutputFilePath,
+						Icon = p.GetOutputIcon(),
+						ProgressStatus = p.GetProgressStatus(),
+						ProgressStatusColor = p.GetProgressStatusColor(),
+						StatusIcon = p.GetStatusIcon(),
+						StatusColor = p.GetStatusColor(),
+						RetryEnabled = p.GetRetryEnabled()
+					}).ToList();
+				});
+				Items.ReplaceRange(items);
+			}
+			finally
+			{
+				IsBusy = false;
+			}
 		}
 
 		public async Task<string> ConvertFile(string fileName, string outputType)
