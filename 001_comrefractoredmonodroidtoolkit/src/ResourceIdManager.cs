@@ -28,11 +28,9 @@ namespace com.refractored.monodroidtoolkit
             {
                 // Only designer attributes marked as the application count, so library resource
                 // classes are skipped; names that don't resolve in this assembly are dropped.
-                Type retType = ass.GetCustomAttributes( typeof( Android.Runtime.ResourceDesignerAttribute ), true )
+                return ass.GetCustomAttributes( typeof( Android.Runtime.ResourceDesignerAttribute ), true )
                     .Select( ca => ca as Android.Runtime.ResourceDesignerAttribute ).Where( ca => ca != null && ca.IsApplication )
                     .Select( ca => ass.GetType( ca.FullName ) ).Where( ty => ty != null ).FirstOrDefault();
-
-                return retType;
             };
 
             Type type = appTypeAccessor( currentAssembly );
